@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace BLE.Client.Pages
+{
+	public class BasePage : ContentPage
+	{
+	}
+}
