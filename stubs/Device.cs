@@ -33,7 +33,7 @@ namespace Bluetooth
 		public Task StartUpdatesAsync() => Task.FromResult(updating = true);
 		public Task StopUpdatesAsync() => Task.FromResult(updating = false);
 
-		// Device side: a new value, sent to the app while updates are started.
+		// Device side: a new value, notified while updates are started.
 		public void Send(byte[] value)
 		{
 			Value = value;

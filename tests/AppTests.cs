@@ -40,7 +40,9 @@ public class AppTests
 	[Fact]
 	public void SelectedServiceOpensCharacteristicThenDescriptor()
 	{
-		Assert.Equal("Descriptor Details", Open(1).Title);
+		var page = Open(1);
+		Assert.NotSame(page, Open(1));
+		Assert.Equal("Descriptor Details", page.Title);
 		Assert.Equal("Characteristic Details", Open(0).Title);
 		Assert.Equal("Battery", Navigation.CurrentPage.Title);
 	}

@@ -16,7 +16,7 @@ namespace BLE.Client.ViewModels
 			ReadCommand = new Command(async () => Show(await attribute.ReadAsync(), "Read "));
 			WriteCommand = new Command(async () =>
 			{
-				var answer = await Application.Current.MainPage.DisplayPromptAsync("Write", "Bytes in hex, like 0A-1B");
+				var answer = await Application.Current.MainPage.DisplayPromptAsync("Write", "Hex bytes, like 0A-1B");
 				if (string.IsNullOrWhiteSpace(answer))
 					return;
 				var parts = answer.Split('-');
@@ -40,7 +40,7 @@ namespace BLE.Client.ViewModels
 		protected void Show(byte[] bytes, string action)
 		{
 			value = bytes;
-			OnPropertyChanged(null); // every property, so the subclass's value
+			OnPropertyChanged(null); // null: all properties
 			Messages.Add(action + HexValue);
 		}
 	}
